@@ -280,10 +280,10 @@ namespace NetUpdate
                     tmp.IsInUse = false;
                     tmp.FileName = Path.GetFileName(FilePath);
                     // Relative folder inside the patch. For example, PatchPath C:\D\5_2 with file
-                    // C:\D\5_2\Ortak\a.dll gives "\Ortak", which becomes "Ortak\". Files at the
-                    // patch root get "".
+                    // C:\D\5_2\Ortak\a.dll gives "\Ortak", which becomes "Ortak\" (under Mono
+                    // "/Ortak" becomes "Ortak/"). Files at the patch root get "".
                     tmp.ShortPath = Path.GetDirectoryName(FilePath).Remove(0, Patch.PatchPath.Length);
-                    tmp.ShortPath = tmp.ShortPath.StartsWith(@"\") ? tmp.ShortPath.Substring(1, tmp.ShortPath.Length - 1)  + @"\": tmp.ShortPath;
+                    tmp.ShortPath = tmp.ShortPath.StartsWith(Path.DirectorySeparatorChar.ToString()) ? tmp.ShortPath.Substring(1, tmp.ShortPath.Length - 1)  + Path.DirectorySeparatorChar : tmp.ShortPath;
                     tmp.Selected = true;
                     tmp.SourcePath = FilePath;
 
