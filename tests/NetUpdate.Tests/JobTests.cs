@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using Dorlevel.Framework.SsoService.SsoContracts.Enums;

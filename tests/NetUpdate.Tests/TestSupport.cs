@@ -76,7 +76,7 @@ namespace NetUpdate.Tests
     /// </summary>
     sealed class StandIn : IDisposable
     {
-        public const string Data = @"<SsoStandIn>
+        private const string Data = @"<SsoStandIn>
   <User Id=""1"" Username=""admin"" Password=""dorlevel"" />
   <Login UId=""u-1"" Pid=""11"" AppId=""1"" Username=""ahmet"" AppName=""TemelSet"" ComputerName=""PC1"" />
   <Login UId=""u-2"" Pid=""22"" AppId=""2"" Username=""ayse"" AppName=""Personel"" ComputerName=""PC2"" />
