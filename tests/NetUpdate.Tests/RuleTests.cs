@@ -218,6 +218,7 @@ namespace NetUpdate.Tests
                 Assert.That(notConnected.ResultCode, Is.EqualTo(ResultCodes.Error));
                 Assert.That(notConnected.ResultMessage, Is.Not.Empty);
                 Assert.That(authParams, Is.Null);
+                Assert.That(client.RemoveLogin("u-1", 11, 1).ResultCode, Is.EqualTo(ResultCodes.Error));
             }
 
             using (var sso = new StandIn())

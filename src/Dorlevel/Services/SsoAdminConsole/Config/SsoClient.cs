@@ -155,11 +155,10 @@ namespace Dorlevel.Services.SsoAdminConsole.Config
             return loginDtos;
         }
 
-        public void RemoveLogin(string uId, int pid, int appId)
+        public BaseResponse RemoveLogin(string uId, int pid, int appId)
         {
-            // Nothing is returned, so a failure other than a connection error is dropped and the
-            // caller gets no sign that the login was not removed.
-            Call(proxy => proxy.RemoveLogin(new RemoveLoginRequest
+            BaseResponse response = null;
+            Call(proxy => response = proxy.RemoveLogin(new RemoveLoginRequest
             {
                 UId = uId,
                 Pid = pid,
@@ -169,7 +168,15 @@ namespace Dorlevel.Services.SsoAdminConsole.Config
             {
                 if (error.IsCommunicationException())
                     throw new CommunicationException("Connection Error", error);
+
+                response = new BaseResponse
+                {
+                    ResultCode = ResultCodes.Error,
+                    ResultMessage = error.Message
+                };
             });
+
+            return response;
         }
 
         public SsoAppUserDTO[] GetUserApplications(int userId)
