@@ -9,6 +9,7 @@ using System.IO;
 using System.Xml.Linq;
 using System.Diagnostics;
 using System.Threading;
+using System.Text.RegularExpressions;
 
 namespace NetUpdate
 {
@@ -131,9 +132,10 @@ namespace NetUpdate
             if (DirectoryName.ToUpperInvariant().EndsWith("HR"))
                 return false;
 
-            // A patch folder starts with a digit and contains an underscore, e.g. "5_2_1"; folders
-            // ending in HR are rejected before this.
-            if (char.IsDigit(DirectoryName[0]) && DirectoryName.Contains("_"))
+            // A patch folder starts with a digit and contains an underscore, and its parts read as a
+            // version, e.g. "5_2_1"; folders ending in HR are rejected before this.
+            Version Ver;
+            if (char.IsDigit(DirectoryName[0]) && DirectoryName.Contains("_") && Version.TryParse(DirectoryName.Replace("_", "."), out Ver))
                 return true;
             else
                 return false;
@@ -143,6 +145,17 @@ namespace NetUpdate
             // "5_2_1" becomes 5.2.1. The name must have two to four numeric parts for Version to
             // accept it.
             return new Version(DirectoryName.Replace("_", "."));
+        }
+        /// <summary>
+        /// The leading numbers of a file version text, which native libraries often write as
+        /// "6, 1, 7600, 16385" or follow with text, e.g. "6.1.7600.16385 (win7_rtm)". Text without
+        /// two to four leading numbers gives 0.0.0.0, as for a file without a version.
+        /// </summary>
+        public Version ParseVersion(string VersionText)
+        {
+            Version Ver;
+            string Numbers = Regex.Match(VersionText.Replace(',', '.').Replace(" ", ""), @"^\d+(\.\d+){1,3}").Value;
+            return Version.TryParse(Numbers, out Ver) ? Ver : new Version("0.0.0.0");
         }
         /// <summary>
         /// Merges the change notes of one patch.xml into DescriptionDict, keyed by upper-case file
@@ -297,11 +310,11 @@ namespace NetUpdate
                         btnDescriptions.Enabled = true;
                     }
 
-                    bool exists;
-                    // Files whose destination directory is absent from the installation are
-                    // dropped. Each directory is checked on disk once and cached in
-                    // ExistingTargetDict.
-                    if (!ExistingTargetDict.TryGetValue(Path.GetDirectoryName(tmp.TargetPath), out exists))
+                    bool exists = false;
+                    // Files without a target, or whose destination directory is absent from the
+                    // installation, are dropped. Each directory is checked on disk once and cached
+                    // in ExistingTargetDict.
+                    if (tmp.TargetPath != "" && !ExistingTargetDict.TryGetValue(Path.GetDirectoryName(tmp.TargetPath), out exists))
                     {
                         exists = Directory.Exists(Path.GetDirectoryName(tmp.TargetPath));
                         ExistingTargetDict.Add(Path.GetDirectoryName(tmp.TargetPath), exists);
@@ -377,7 +390,7 @@ namespace NetUpdate
             string TargetPath = "";
 
             // Under an EXEFILES folder only these four names are mapped, each to its product
-            // folder; any other name leaves TargetPath empty.
+            // folder; any other name leaves TargetPath empty, and FillFileList drops the file.
             if (ShortPathUC.Contains("EXEFILES"))
             {
                 switch (FileName.ToUpperInvariant())
@@ -465,7 +478,7 @@ namespace NetUpdate
                     InUse++;
 
                 pbStatus.Invoke((MethodInvoker)(() => pbStatus.Value = Cnt));
-                lblInfo.Text = "Güncelleme yapılacak dosya bilgileri alınıyor: " + Cnt + " / " + FileList.Count;
+                Invoke((MethodInvoker)(() => lblInfo.Text = "Güncelleme yapılacak dosya bilgileri alınıyor: " + Cnt + " / " + FileList.Count));
 
             }
 
@@ -475,7 +488,7 @@ namespace NetUpdate
             if (FileList.Count - InUse > 0)
                 ToggleButton(btnUpdate, true);
 
-            lblInfo.Text = "Toplam Dosya: " + FileList.Count + "   Kullanımda Dosya: " + InUse;
+            Invoke((MethodInvoker)(() => lblInfo.Text = "Toplam Dosya: " + FileList.Count + "   Kullanımda Dosya: " + InUse));
             ToggleButton(btnRefresh, true);
             // Run last, so action items reflect IsUpdateable after the in-use checks.
             ProcessActionButtons();
@@ -488,7 +501,7 @@ namespace NetUpdate
             NetFile.SourceFileLength = Convert.ToDouble(SourceFile.Length);
             NetFile.SourceVersion = FileVersionInfo.GetVersionInfo(NetFile.SourcePath).FileVersion;
             if (!String.IsNullOrEmpty(NetFile.SourceVersion))
-                NetFile.SourceVer = new Version(NetFile.SourceVersion);
+                NetFile.SourceVer = ParseVersion(NetFile.SourceVersion);
             else
                 NetFile.SourceVer = new Version("0.0.0.0");
 
@@ -505,7 +518,7 @@ namespace NetUpdate
                 NetFile.TargetFileLength = Convert.ToDouble(TargetFile.Length);
                 NetFile.TargetVersion = FileVersionInfo.GetVersionInfo(NetFile.TargetPath).FileVersion;
                 if (!String.IsNullOrEmpty(NetFile.TargetVersion))
-                    NetFile.TargetVer = new Version(NetFile.TargetVersion);
+                    NetFile.TargetVer = ParseVersion(NetFile.TargetVersion);
                 else
                     NetFile.TargetVer = new Version("0.0.0.0");
 
@@ -517,17 +530,20 @@ namespace NetUpdate
                     // The file exists, try to open it with no sharing
                     TargetStream = TargetFile.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
                 }
-                catch (IOException)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
 
-                    // Opening with no sharing failed, so another process holds the file; it is
-                    // locked out of selection.
+                    // Opening with no sharing failed, so another process holds the file or this
+                    // user may not write it; it is locked out of selection.
                     NetFile.Status = "Kullanımda";
                     NetFile.IsUpdateable = false;
                     NetFile.IsInUse = true;
-                    DataGridViewCellStyle Style = dgFiles.Rows[ItemIndex].Cells[colStatus.DisplayIndex].Style;
-                    Style.BackColor = Color.FromArgb(255, 213, 214);
-                    Style.ForeColor = Color.FromArgb(254, 101, 101);
+                    dgFiles.Invoke((MethodInvoker)(() =>
+                    {
+                        DataGridViewCellStyle Style = dgFiles.Rows[ItemIndex].Cells[colStatus.DisplayIndex].Style;
+                        Style.BackColor = Color.FromArgb(255, 213, 214);
+                        Style.ForeColor = Color.FromArgb(254, 101, 101);
+                    }));
                     NetFile.Selected = false;
                     dgFiles.Invoke((MethodInvoker)(() => dgFiles.Rows[ItemIndex].Cells[colSelected.DisplayIndex].ReadOnly = true));
                 }
@@ -546,9 +562,12 @@ namespace NetUpdate
                     NetFile.IsAlreadyUpdated = true;
                     NetFile.IsUpdateable = false;
                     NetFile.Selected = false;
-                    DataGridViewCellStyle Style = dgFiles.Rows[ItemIndex].Cells[colStatus.DisplayIndex].Style;
-                    Style.BackColor = Color.FromArgb(255, 237, 204);
-                    Style.ForeColor = Color.FromArgb(255, 120, 0);
+                    dgFiles.Invoke((MethodInvoker)(() =>
+                    {
+                        DataGridViewCellStyle Style = dgFiles.Rows[ItemIndex].Cells[colStatus.DisplayIndex].Style;
+                        Style.BackColor = Color.FromArgb(255, 237, 204);
+                        Style.ForeColor = Color.FromArgb(255, 120, 0);
+                    }));
                     dgFiles.Invoke((MethodInvoker)(() => dgFiles.Rows[ItemIndex].Cells[colSelected.DisplayIndex].ReadOnly = true));
                 }
             }
@@ -559,9 +578,12 @@ namespace NetUpdate
                 NetFile.Status = "Yeni Dosya";
                 NetFile.IsNew = true;
                 NetFile.TargetVersion = "Mevcut Değil";
-                DataGridViewCellStyle Style = dgFiles.Rows[ItemIndex].Cells[colStatus.DisplayIndex].Style;
-                Style.BackColor = Color.FromArgb(186, 186, 255);
-                Style.ForeColor = Color.FromArgb(0, 0, 255);
+                dgFiles.Invoke((MethodInvoker)(() =>
+                {
+                    DataGridViewCellStyle Style = dgFiles.Rows[ItemIndex].Cells[colStatus.DisplayIndex].Style;
+                    Style.BackColor = Color.FromArgb(186, 186, 255);
+                    Style.ForeColor = Color.FromArgb(0, 0, 255);
+                }));
 
             }
         }
@@ -788,7 +810,7 @@ namespace NetUpdate
                 Cnt++;
 
                 pbStatus.Invoke((MethodInvoker)(() => pbStatus.Value = Cnt));
-                lblInfo.Text = "Güncelleme yapılıyor: " + Cnt + " / " + SelectedCount;
+                Invoke((MethodInvoker)(() => lblInfo.Text = "Güncelleme yapılıyor: " + Cnt + " / " + SelectedCount));
 
                 try
                 {
@@ -800,17 +822,21 @@ namespace NetUpdate
                     file.Selected = false;
                     file.TargetVersion = file.SourceVersion;
                     file.TargetDate = file.SourceDate;
-                    DataGridViewCellStyle Style = dgFiles.Rows[file.ItemIndex].Cells[colStatus.DisplayIndex].Style;
-                    Style.BackColor = Color.FromArgb(255, 237, 204);
-                    Style.ForeColor = Color.FromArgb(255, 120, 0);
+                    dgFiles.Invoke((MethodInvoker)(() =>
+                    {
+                        DataGridViewCellStyle Style = dgFiles.Rows[file.ItemIndex].Cells[colStatus.DisplayIndex].Style;
+                        Style.BackColor = Color.FromArgb(255, 237, 204);
+                        Style.ForeColor = Color.FromArgb(255, 120, 0);
+                    }));
                     dgFiles.Invoke((MethodInvoker)(() => dgFiles.Rows[file.ItemIndex].Cells[colSelected.DisplayIndex].ReadOnly = true));
                     Copied++;
                 }
                 catch
                 {
                     // After a failed copy, the target is probed with exclusive access. If it
-                    // opens, the status is the generic "Hata!"; if not, it is treated as in use
-                    // and locked out. Either way the file counts as an error.
+                    // opens, the status is the generic "Hata!"; if not, or if this user may not
+                    // write it, it is treated as in use and locked out. Either way the file counts
+                    // as an error.
                     var tgtFile = new FileInfo(file.TargetPath);
                     FileStream TargetStream = null;
                     try
@@ -818,14 +844,17 @@ namespace NetUpdate
                         TargetStream = tgtFile.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
                         file.Status = "Hata!";
                     }
-                    catch (IOException)
+                    catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                     {
                         file.Status = "Kullanımda";
                         file.Selected = false;
                         file.IsUpdateable = false;
-                        DataGridViewCellStyle Style = dgFiles.Rows[file.ItemIndex].Cells[colStatus.DisplayIndex].Style;
-                        Style.BackColor = Color.FromArgb(255, 213, 214);
-                        Style.ForeColor = Color.FromArgb(254, 101, 101);
+                        dgFiles.Invoke((MethodInvoker)(() =>
+                        {
+                            DataGridViewCellStyle Style = dgFiles.Rows[file.ItemIndex].Cells[colStatus.DisplayIndex].Style;
+                            Style.BackColor = Color.FromArgb(255, 213, 214);
+                            Style.ForeColor = Color.FromArgb(254, 101, 101);
+                        }));
                         dgFiles.Invoke((MethodInvoker)(() => dgFiles.Rows[file.ItemIndex].Cells[colSelected.DisplayIndex].ReadOnly = true));
                     }
                     finally
@@ -839,9 +868,9 @@ namespace NetUpdate
             dgFiles.Invoke((MethodInvoker)(() => dgFiles.Refresh()));
             ToggleButton(btnUpdate, true);
             if (ErrCnt == 0)
-                lblInfo.Text = "Güncelleme tamamlandı, " + Copied + " dosya kopyalandı.";
+                Invoke((MethodInvoker)(() => lblInfo.Text = "Güncelleme tamamlandı, " + Copied + " dosya kopyalandı."));
             else
-                lblInfo.Text = "Güncelleme tamamlandı. " + Copied + " dosya kopyalandı, " + ErrCnt + " dosya hatalı.";
+                Invoke((MethodInvoker)(() => lblInfo.Text = "Güncelleme tamamlandı. " + Copied + " dosya kopyalandı, " + ErrCnt + " dosya hatalı."));
 
             MessageBox.Show(lblInfo.Text, "Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -870,6 +899,8 @@ namespace NetUpdate
             ToggleButton(btnUpdate, true);
         }
 
+        private static readonly Bitmap BlankImage = new Bitmap(16, 16);
+
         private void dgFiles_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // Rows without notes get a blank 16x16 bitmap, so the image column shows nothing
@@ -879,7 +910,7 @@ namespace NetUpdate
                 if ((dgFiles.Rows[e.RowIndex].DataBoundItem as DorlevelFile).Descriptions != null)
                     e.Value = NetUpdate.Properties.Resources.ResourceManager.GetObject("_1009_BaseNF_16x16");
                 else
-                    e.Value = new Bitmap(16, 16);
+                    e.Value = BlankImage;
             }
         }
 

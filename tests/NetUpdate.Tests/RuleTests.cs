@@ -31,6 +31,7 @@ namespace NetUpdate.Tests
                 Assert.That(form.IsPatchDirectory("5_2_1_hr"), Is.False);
                 Assert.That(form.IsPatchDirectory("52"), Is.False);
                 Assert.That(form.IsPatchDirectory("Ortak_5"), Is.False);
+                Assert.That(form.IsPatchDirectory("1_Yedek"), Is.False);
                 Assert.That(form.GetPatchVersion("5_2_1"), Is.EqualTo(new Version(5, 2, 1)));
             }
         }
@@ -77,6 +78,7 @@ namespace NetUpdate.Tests
                 inst.File(@"5_3\ENTERPRISE\EXEFILES\NetPer.exe", Installation.New);
                 inst.File(@"5_3\Ortak\Alt\a.dll", Installation.New);
                 inst.File(@"5_3\Raporlar\r.dll", Installation.New);
+                inst.File(@"5_3\ENTERPRISE\EXEFILES\NetPer.exe.config", Installation.New);
 
                 using (MainForm form = Ui.OpenMainForm(inst))
                     Assert.That(Ui.Files(form).Select(f => f.TargetPath), Is.EquivalentTo(new[]
@@ -97,16 +99,23 @@ namespace NetUpdate.Tests
                 inst.File(@"5_3\Ortak\same.dll", Installation.New, Installation.Version3);
                 inst.File(@"Ortak\locked.dll", Installation.Old);
                 inst.File(@"5_3\Ortak\locked.dll", Installation.New);
+                inst.File(@"Ortak\native.dll", Installation.New, Installation.Version1);
+                inst.File(@"5_3\Ortak\native.dll", Installation.Old, Installation.CommaVersion);
+                inst.File(@"Ortak\protected.dll", Installation.Old);
+                inst.File(@"5_3\Ortak\protected.dll", Installation.New);
+                inst.Protect(@"Ortak\protected.dll");
 
                 using (new FileStream(inst.PathOf(@"Ortak\locked.dll"), FileMode.Open, FileAccess.Read, FileShare.Read))
                 using (MainForm form = Ui.OpenMainForm(inst))
                 {
                     Assert.That(Ui.Files(form).Select(f => f.FileName + " " + f.Status + " " + f.Selected).OrderBy(s => s), Is.EqualTo(new[]
                     {
-                        "locked.dll Kullanımda False", "same.dll Güncellenebilir True", "v.dll Güncellenebilir True"
+                        "locked.dll Kullanımda False", "native.dll Güncellenebilir True", "protected.dll Kullanımda False",
+                        "same.dll Güncellenebilir True", "v.dll Güncellenebilir True"
                     }));
                     Assert.That(Ui.File(form, "v.dll").SourceVersion, Is.EqualTo("3.14.0.0"));
-                    Assert.That(Ui.Field<ToolStripStatusLabel>(form, "lblInfo").Text, Is.EqualTo("Toplam Dosya: 3   Kullanımda Dosya: 1"));
+                    Assert.That(Ui.File(form, "native.dll").SourceVer, Is.EqualTo(new Version(6, 1, 7600, 16385)));
+                    Assert.That(Ui.Field<ToolStripStatusLabel>(form, "lblInfo").Text, Is.EqualTo("Toplam Dosya: 5   Kullanımda Dosya: 2"));
                 }
             }
         }
@@ -176,16 +185,20 @@ namespace NetUpdate.Tests
         }
 
         [Test]
-        public void Update_ATargetLockedAfterListingIsReportedInUse()
+        public void Update_TargetsLockedOrUnwritableAfterListingAreReportedInUseAndTheRestCopied()
         {
             using (new StandIn())
             using (var inst = new Installation("Ortak"))
             {
                 inst.File(@"Ortak\a.dll", Installation.Old);
                 inst.File(@"5_3\Ortak\a.dll", Installation.New);
+                inst.File(@"Ortak\b.dll", Installation.Old);
+                inst.File(@"5_3\Ortak\b.dll", Installation.New);
+                inst.File(@"5_2_1\Ortak\c.dll", Installation.New);
                 using (MainForm form = Ui.OpenMainForm(inst))
                 using (new FileStream(inst.PathOf(@"Ortak\a.dll"), FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
+                    inst.Protect(@"Ortak\b.dll");
                     var messages = new List<string>();
                     Ui.Answer(() =>
                     {
@@ -197,8 +210,10 @@ namespace NetUpdate.Tests
                         f.DialogResult = messages.Count == 1 ? DialogResult.Yes : DialogResult.OK;
                     });
 
-                    Assert.That(messages[1], Is.EqualTo("Güncelleme tamamlandı. 0 dosya kopyalandı, 1 dosya hatalı."));
+                    Assert.That(messages[1], Is.EqualTo("Güncelleme tamamlandı. 1 dosya kopyalandı, 2 dosya hatalı."));
                     Assert.That(Ui.File(form, "a.dll").Status, Is.EqualTo("Kullanımda"));
+                    Assert.That(Ui.File(form, "b.dll").Status, Is.EqualTo("Kullanımda"));
+                    Assert.That(File.Exists(inst.PathOf(@"Ortak\c.dll")));
                 }
             }
         }

@@ -21,11 +21,13 @@ namespace NetUpdate.Tests
     {
         public static readonly DateTime Old = new DateTime(2024, 1, 1);
         public static readonly DateTime New = new DateTime(2025, 1, 1);
-        // Assemblies with file versions 3.14.0.0 and 1.0.0.0.
+        // Assemblies with file versions 3.14.0.0, 1.0.0.0 and "6, 1, 7600, 16385".
         public static readonly string Version3 = typeof(Assert).Assembly.Location;
         public static readonly string Version1 = typeof(MainForm).Assembly.Location;
+        public static readonly string CommaVersion = typeof(Installation).Assembly.Location;
 
         public readonly string Root = Path.Combine(Path.GetTempPath(), "netupdate-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> protectedFiles = new List<string>();
 
         public Installation(params string[] folders)
         {
@@ -65,8 +67,27 @@ namespace NetUpdate.Tests
             System.IO.File.WriteAllText(Path.Combine(PathOf(patch), "patch.xml"), xml);
         }
 
+        /// <summary>
+        /// Makes a file that no user may write, root included (chattr +i); Dispose lifts it.
+        /// </summary>
+        public void Protect(string relative)
+        {
+            Chattr("+i", PathOf(relative));
+            protectedFiles.Add(PathOf(relative));
+        }
+
+        private static void Chattr(string flag, string path)
+        {
+            using (Process chattr = Process.Start(new ProcessStartInfo("chattr", flag + " \"" + path + "\"") { UseShellExecute = false }))
+            {
+                chattr.WaitForExit();
+                Assert.That(chattr.ExitCode, Is.EqualTo(0), "chattr " + flag + " needs root.");
+            }
+        }
+
         public void Dispose()
         {
+            protectedFiles.ForEach(f => Chattr("-i", f));
             Directory.Delete(Root, true);
         }
     }
@@ -170,6 +191,8 @@ namespace NetUpdate.Tests
         /// </summary>
         public static MainForm OpenMainForm(Installation installation, string temelset = "ENTERPRISE", string personel = "ENTERPRISE")
         {
+            // As under a debugger on Windows: a control touched from the details or copy thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             var form = new MainForm();
             CreateHandles(form);
             form.DorlevelDirectory = installation.Root;
