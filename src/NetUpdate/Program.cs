@@ -53,6 +53,7 @@ namespace NetUpdate
                     // service is never auto-started.
                     Microsoft.Win32.RegistryKey regInstall = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Dorlevel\9.0", false);
                     object temp = regInstall.GetValue("Sso");
+                    regInstall.Close();
                     if (temp != null)
                         SsoServicePath = (string)temp;
                     // The host is the text before the first colon, upper-cased. For example,
@@ -255,18 +256,20 @@ namespace NetUpdate
         public static bool StartLocalService()
         {
             int i = 0;
-            ServiceController Controller = new ServiceController("Dorlevel Sso Service");
-            if (Controller.Status != ServiceControllerStatus.Running)
+            using (ServiceController Controller = new ServiceController("Dorlevel Sso Service"))
             {
-                Controller.Start();
-                // Polls once a second and gives up after 60 polls, about a minute. It returns
-                // false even if the start is still in progress.
-                while(Controller.Status != ServiceControllerStatus.Running)
+                if (Controller.Status != ServiceControllerStatus.Running)
                 {
-                    Thread.Sleep(1000);
-                    Controller.Refresh();
-                    if (++i >= 60)
-                        return false;
+                    Controller.Start();
+                    // Polls once a second and gives up after 60 polls, about a minute. It returns
+                    // false even if the start is still in progress.
+                    while(Controller.Status != ServiceControllerStatus.Running)
+                    {
+                        Thread.Sleep(1000);
+                        Controller.Refresh();
+                        if (++i >= 60)
+                            return false;
+                    }
                 }
             }
 
@@ -276,17 +279,19 @@ namespace NetUpdate
         public static bool StopLocalService()
         {
             int i = 0;
-            ServiceController Controller = new ServiceController("Dorlevel Sso Service");
-            if (Controller.Status != ServiceControllerStatus.Stopped)
+            using (ServiceController Controller = new ServiceController("Dorlevel Sso Service"))
             {
-                Controller.Stop();
-                // Same one-second polling with a 60-poll limit as StartLocalService.
-                while(Controller.Status != ServiceControllerStatus.Stopped)
+                if (Controller.Status != ServiceControllerStatus.Stopped)
                 {
-                    Thread.Sleep(1000);
-                    Controller.Refresh();
-                    if (++i >= 60)
-                        return false;
+                    Controller.Stop();
+                    // Same one-second polling with a 60-poll limit as StartLocalService.
+                    while(Controller.Status != ServiceControllerStatus.Stopped)
+                    {
+                        Thread.Sleep(1000);
+                        Controller.Refresh();
+                        if (++i >= 60)
+                            return false;
+                    }
                 }
             }
 
@@ -297,8 +302,8 @@ namespace NetUpdate
         {
             try
             {
-                ServiceController Controller = new ServiceController("Dorlevel Sso Service");
-                return Controller.Status == ServiceControllerStatus.Running;
+                using (ServiceController Controller = new ServiceController("Dorlevel Sso Service"))
+                    return Controller.Status == ServiceControllerStatus.Running;
             }
             catch
             {
@@ -321,6 +326,8 @@ namespace NetUpdate
                 // Matches the service name exactly. Any exception from enumerating services counts
                 // as not installed.
                 ServiceController service = services.FirstOrDefault(s => s.ServiceName == "Dorlevel Sso Service");
+                foreach (ServiceController item in services)
+                    item.Dispose();
                 return service != null;
             }
             catch
