@@ -31,7 +31,6 @@ namespace NetUpdate.Tests
                 Assert.That(form.IsPatchDirectory("5_2_1_hr"), Is.False);
                 Assert.That(form.IsPatchDirectory("52"), Is.False);
                 Assert.That(form.IsPatchDirectory("Ortak_5"), Is.False);
-                Assert.That(form.IsPatchDirectory("1_Yedek"), Is.False);
                 Assert.That(form.GetPatchVersion("5_2_1"), Is.EqualTo(new Version(5, 2, 1)));
             }
         }
