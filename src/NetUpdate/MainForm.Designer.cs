@@ -41,7 +41,7 @@ namespace NetUpdate
             this.btnSelectAll = new System.Windows.Forms.ToolStripButton();
             this.btnRemoveAll = new System.Windows.Forms.ToolStripButton();
             this.btnDescriptions = new System.Windows.Forms.ToolStripButton();
-            this.bntOnlineUsers = new System.Windows.Forms.ToolStripButton();
+            this.btnOnlineUsers = new System.Windows.Forms.ToolStripButton();
             this.btnActions = new System.Windows.Forms.ToolStripDropDownButton();
             this.chkSSO = new System.Windows.Forms.ToolStripMenuItem();
             this.chkRegKontrol = new System.Windows.Forms.ToolStripMenuItem();
@@ -190,7 +190,7 @@ namespace NetUpdate
             this.btnRemoveAll,
             this.toolStripSeparator2,
             this.btnDescriptions,
-            this.bntOnlineUsers,
+            this.btnOnlineUsers,
             this.toolStripSeparator3,
             this.btnActions,
             this.btnUpdate});
@@ -291,17 +291,17 @@ namespace NetUpdate
             this.btnDescriptions.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnDescriptions.Click += new System.EventHandler(this.btnDescriptions_Click);
             // 
-            // bntOnlineUsers
+            // btnOnlineUsers
             // 
-            this.bntOnlineUsers.Image = global::NetUpdate.Properties.Resources._0241_32x32;
-            this.bntOnlineUsers.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.bntOnlineUsers.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.bntOnlineUsers.Name = "bntOnlineUsers";
-            this.bntOnlineUsers.Size = new System.Drawing.Size(97, 61);
-            this.bntOnlineUsers.Text = "Aktif Kullanıcılar";
-            this.bntOnlineUsers.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.bntOnlineUsers.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.bntOnlineUsers.Click += new System.EventHandler(this.bntOnlineUsers_Click);
+            this.btnOnlineUsers.Image = global::NetUpdate.Properties.Resources._0241_32x32;
+            this.btnOnlineUsers.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnOnlineUsers.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnOnlineUsers.Name = "btnOnlineUsers";
+            this.btnOnlineUsers.Size = new System.Drawing.Size(97, 61);
+            this.btnOnlineUsers.Text = "Aktif Kullanıcılar";
+            this.btnOnlineUsers.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.btnOnlineUsers.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnOnlineUsers.Click += new System.EventHandler(this.btnOnlineUsers_Click);
             // 
             // btnActions
             // 
@@ -410,6 +410,6 @@ namespace NetUpdate
         private System.Windows.Forms.DataGridViewTextBoxColumn colTargetDate;
         private System.Windows.Forms.ToolStripButton btnDescriptions;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private System.Windows.Forms.ToolStripButton bntOnlineUsers;
+        private System.Windows.Forms.ToolStripButton btnOnlineUsers;
     }
 }

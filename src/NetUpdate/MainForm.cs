@@ -16,14 +16,14 @@ namespace NetUpdate
     public partial class MainForm : Form
     {
         private int ItemCount = 0;
-        private bool SSoUpdateExists = false;
+        private bool SsoUpdateExists = false;
 
-        private bool DbUpateExists = false;
+        private bool DbUpdateExists = false;
         private bool RegKontrolExists = false;
         private delegate void ToggleButtonDelegate(ToolStripItem tsItem, bool Value);
         private delegate void ToggleCheckActionsDelegate(ToolStripMenuItem tsItem, bool Value);
         private delegate void ToggleEnableActionsMenuDelegate(ToolStripDropDownButton tsItem, bool Value);
-        private delegate void TogglevisibleActionsDelegate(ToolStripMenuItem tsItem, bool Value);
+        private delegate void ToggleVisibleActionsDelegate(ToolStripMenuItem tsItem, bool Value);
         public class SsoUser
         {
             public string UId { get; set; }
@@ -116,7 +116,7 @@ namespace NetUpdate
         private void ToggleVisibleActions(ToolStripMenuItem tsItem, bool Value)
         {
             if (tsMenu.InvokeRequired)
-                tsMenu.Invoke(new TogglevisibleActionsDelegate(ToggleVisibleActions), new object[] { tsItem, Value });
+                tsMenu.Invoke(new ToggleVisibleActionsDelegate(ToggleVisibleActions), new object[] { tsItem, Value });
             else
                 tsItem.Visible = Value;
         }
@@ -265,7 +265,7 @@ namespace NetUpdate
             {
                 // Sort newest first before ReadXML and FillFileList; IsValid relies on this order
                 // to keep only the newest copy of each file name.
-                PatchList.Sort((emp1, emp2) => emp2.PatchVersion.CompareTo(emp1.PatchVersion));
+                PatchList.Sort((patch1, patch2) => patch2.PatchVersion.CompareTo(patch1.PatchVersion));
 
                 PatchList.ForEach(f => ReadXML(Path.Combine(f.PatchPath, "patch.xml"), f.PatchVersion));
                 PatchList.ForEach(f => FillFileList(f));
@@ -427,8 +427,8 @@ namespace NetUpdate
 
             // Candidates for post-update actions include files that are updateable even if not
             // selected.
-            List<DorlevelFile> updtateFileList = PatchList.SelectMany(s => s.FileList).Where(w => w.Selected || w.IsUpdateable).ToList();
-            foreach (var item in updtateFileList)
+            List<DorlevelFile> updateFileList = PatchList.SelectMany(s => s.FileList).Where(w => w.Selected || w.IsUpdateable).ToList();
+            foreach (var item in updateFileList)
             {
 
                 string ShortPath = item.ShortPath.ToUpperInvariant();
@@ -785,8 +785,8 @@ namespace NetUpdate
                 // checked; with a remote one, a selected SsoSetup.exe alone sets the flag. All
                 // three flags are taken here, before the worker runs, because a successful copy
                 // clears Selected and ProcessActionButtons then hides and unchecks the menu items.
-                SSoUpdateExists = Program.IsLocalSSO && chkSSO.Checked || !Program.IsLocalSSO ? PatchList.SelectMany(s => s.FileList).Where(c => c.Selected && c.FileName.ToUpperInvariant().Contains("SSOSETUP.EXE")).Any() : false;
-                DbUpateExists = chkDbUpdate.Checked;
+                SsoUpdateExists = Program.IsLocalSSO && chkSSO.Checked || !Program.IsLocalSSO ? PatchList.SelectMany(s => s.FileList).Where(c => c.Selected && c.FileName.ToUpperInvariant().Contains("SSOSETUP.EXE")).Any() : false;
+                DbUpdateExists = chkDbUpdate.Checked;
                 RegKontrolExists = chkRegKontrol.Checked;
                 ToggleButton(btnUpdate, false);
                 bw.RunWorkerAsync();
@@ -882,13 +882,13 @@ namespace NetUpdate
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ProcessActionButtons();
-            if (DbUpateExists)
+            if (DbUpdateExists)
                 StartDbUpdate();
 
             if (RegKontrolExists)
                 StartRegKontrol();
 
-            if (SSoUpdateExists)
+            if (SsoUpdateExists)
             {
                 if (Program.IsLocalSSO)
                     StartSSOSetup();
@@ -919,7 +919,7 @@ namespace NetUpdate
             ShowAllChangeLog();
         }
 
-        private void bntOnlineUsers_Click(object sender, EventArgs e)
+        private void btnOnlineUsers_Click(object sender, EventArgs e)
         {
             UsersForm usersForm = new UsersForm();
             usersForm.ShowDialog();

@@ -183,7 +183,7 @@ namespace NetUpdate.Tests
                 using (MainForm form = Ui.OpenMainForm(inst))
                 {
                     var lists = new List<string>();
-                    Ui.Answer(() => Ui.Click(form, "bntOnlineUsers"), f =>
+                    Ui.Answer(() => Ui.Click(form, "btnOnlineUsers"), f =>
                     {
                         var grid = Ui.Field<DataGridView>(f, "dgUsers");
                         Func<string> users = () => string.Join(", ", ((List<MainForm.SsoUser>)grid.DataSource).Select(u => u.UserName + "@" + u.ComputerName + ":" + u.Pid));
