@@ -246,9 +246,8 @@ namespace NetUpdate
             PatchList.Clear();
             DescriptionDict.Clear();
 
-            foreach (var dizin in Directory.EnumerateDirectories(DorlevelDirectory, "*.*", SearchOption.TopDirectoryOnly))
+            foreach (var DirPath in Directory.EnumerateDirectories(DorlevelDirectory, "*.*", SearchOption.TopDirectoryOnly))
             {
-                string DirPath = dizin;
                 string PatchShortPath = Path.GetFileName(DirPath);
 
                 if (IsPatchDirectory(PatchShortPath))
@@ -280,9 +279,8 @@ namespace NetUpdate
 
         public void FillFileList(DorlevelPatch Patch)
         {
-            foreach (var FilePathOrj in Directory.EnumerateFiles(Patch.PatchPath, "*.*", SearchOption.AllDirectories))
+            foreach (var FilePath in Directory.EnumerateFiles(Patch.PatchPath, "*.*", SearchOption.AllDirectories))
             {
-                string FilePath = FilePathOrj;
                 if (IsValid(Patch,FilePath))
                 {
                     DorlevelFile tmp = new DorlevelFile();
@@ -462,8 +460,7 @@ namespace NetUpdate
         public void FillFileDetails()
         {
             ToggleButton(btnUpdate, false);
-            var FileList = new List<DorlevelFile>();
-            FileList = PatchList.SelectMany(s => s.FileList).ToList();
+            var FileList = PatchList.SelectMany(s => s.FileList).ToList();
             int TotalFiles = PatchList.Select(c => c.FileList.Count).Sum();
 
             int Cnt = 0;
@@ -498,7 +495,7 @@ namespace NetUpdate
             FileInfo SourceFile = new FileInfo(NetFile.SourcePath);
 
             NetFile.SourceDate = SourceFile.LastWriteTime;
-            NetFile.SourceFileLength = Convert.ToDouble(SourceFile.Length);
+            NetFile.SourceFileLength = SourceFile.Length;
             NetFile.SourceVersion = FileVersionInfo.GetVersionInfo(NetFile.SourcePath).FileVersion;
             if (!String.IsNullOrEmpty(NetFile.SourceVersion))
                 NetFile.SourceVer = ParseVersion(NetFile.SourceVersion);
@@ -515,7 +512,7 @@ namespace NetUpdate
             {
                 FileInfo TargetFile = new FileInfo(NetFile.TargetPath);
                 NetFile.TargetDate = TargetFile.LastWriteTime;
-                NetFile.TargetFileLength = Convert.ToDouble(TargetFile.Length);
+                NetFile.TargetFileLength = TargetFile.Length;
                 NetFile.TargetVersion = FileVersionInfo.GetVersionInfo(NetFile.TargetPath).FileVersion;
                 if (!String.IsNullOrEmpty(NetFile.TargetVersion))
                     NetFile.TargetVer = ParseVersion(NetFile.TargetVersion);
@@ -589,8 +586,7 @@ namespace NetUpdate
         }
         public void FillGrid(bool UpdateInfo = true)
         {
-            var FileList = new List<DorlevelFile>();
-            FileList = PatchList.SelectMany(s => s.FileList).ToList();
+            var FileList = PatchList.SelectMany(s => s.FileList).ToList();
 
             // Clearing DataSource first forces a rebind to the new list, which raises
             // DataBindingComplete and restyles every row.

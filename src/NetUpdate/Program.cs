@@ -234,8 +234,7 @@ namespace NetUpdate
             {
                 if(NetworkInterface.GetIsNetworkAvailable())
                 {
-                    IPHostEntry host;
-                    host = Dns.GetHostEntry(Dns.GetHostName());
+                    IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
                     foreach (IPAddress ip in host.AddressList)
                     {
                         // Only IPv4 addresses count, and the last one in the list wins. Without a

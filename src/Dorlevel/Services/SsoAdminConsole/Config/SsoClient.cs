@@ -98,8 +98,7 @@ namespace Dorlevel.Services.SsoAdminConsole.Config
             foreach (OperationDescription op in cf.Endpoint.Contract.Operations)
             {
                 var dataContractBehavior =
-                   op.Behaviors.Find<DataContractSerializerOperationBehavior>() as
-                   DataContractSerializerOperationBehavior;
+                   op.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 if (dataContractBehavior != null)
                 {
                     // The limit is set per operation because it lives on each operation's
